@@ -1,0 +1,12 @@
+using System;
+
+namespace CYVITIX.CommonInterfaces
+{
+    public class RemoteDisableException : Exception
+    {
+        public RemoteDisableException(string message)
+            : base(message)
+        {
+        }
+    }
+}

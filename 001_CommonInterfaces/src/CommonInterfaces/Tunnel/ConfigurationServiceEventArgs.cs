@@ -1,0 +1,9 @@
+using System;
+
+namespace CYVITIX.CommonInterfaces.Tunnel
+{
+    public class ConfigurationServiceEventArgs : EventArgs
+    {
+        public IState TunnelState { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CYVITIX.CommonInterfaces.Tunnel
+{
+    public enum Modes
+    {
+        Local,
+        Server,
+        Client,
+        ShutDown
+    }
+}
