@@ -5,6 +5,7 @@ namespace CYVITIX.CommonInterfaces.Tunnel
         Local,
         Server,
         Client,
-        ShutDown
+        ShutDown,
+        NoServerOrClient
     }
 }
