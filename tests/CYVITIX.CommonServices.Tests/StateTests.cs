@@ -28,7 +28,7 @@ namespace CYVITIX.CommonServices.Tests
             state.ActiveConnections.Add(new ConnectionStateInfo
             {
                 State = ConnectionStates.Connected,
-                RemoteAddress = "192.0.2.10",
+                RemoteAddress = "client.example.dom",
                 EndpointType = EndpointTypes.TCP,
                 Timestamp = DateTimeOffset.UtcNow,
                 S7DosHandles = new List<int> { 3 },
@@ -43,7 +43,7 @@ namespace CYVITIX.CommonServices.Tests
             Assert.Equal(new[] { EndpointTypes.TCP }, copy.ActiveEndpoints);
             IConnectionStateInfo connection = Assert.Single(copy.ActiveConnections);
             Assert.Equal(ConnectionStates.Connected, connection.State);
-            Assert.Equal("192.0.2.10", connection.RemoteAddress);
+            Assert.Equal("client.example.dom", connection.RemoteAddress);
             Assert.Equal(Errors.SCP_NOT_REACHABLE, connection.ErrorCode);
             Assert.True(connection.OpenHandlesExists);
             Assert.Equal("plc.example.dom", copy.UsedConfiguration.EndPoints.Tcp.HostName);
