@@ -50,6 +50,23 @@ namespace CYVITIX.CommonServices.Tests
             Assert.Equal(Commands.CheckLicence, copy.LastExecutedCommand.Command);
             Assert.Equal(7, copy.LastExecutedCommand.RequestId);
             Assert.Equal(Errors.SCP_NO_LICENSE, copy.LastExecutedCommand.Result);
+
+            Assert.Equal(Modes.Client, copy.DeepCopy().Mode);
+            copy.ResetActiveConnectionsList();
+            Assert.Empty(copy.ActiveConnections);
+        }
+
+        [Fact]
+        public void ConnectionStateInfoDeepCopyKeepsTheConnection()
+        {
+            var connection = new ConnectionStateInfo { State = ConnectionStates.Aborted, RemoteAddress = "client.example.dom", ProcessId = 42 };
+
+            ConnectionStateInfo copy = connection.DeepCopy();
+
+            Assert.NotSame(connection, copy);
+            Assert.Equal(ConnectionStates.Aborted, copy.State);
+            Assert.Equal("client.example.dom", copy.RemoteAddress);
+            Assert.Equal(42, copy.ProcessId);
         }
     }
 }

@@ -412,7 +412,6 @@ namespace CYVITIX.CommonServices
             var address = new EndpointAddress("net.pipe://localhost/S7TunnelConfiguration");
 
             var channelFactory = new ChannelFactory<IConfigurationServiceChannel>(binding, address);
-            var configServiceChannel = channelFactory.CreateChannel();
             foreach (var operation in channelFactory.Endpoint.Contract.Operations)
             {
                 var behavior = operation.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
@@ -423,6 +422,7 @@ namespace CYVITIX.CommonServices
                 }
                 behavior.DataContractResolver = new TunnelServicesTypeResolver();
             }
+            var configServiceChannel = channelFactory.CreateChannel();
             configServiceChannel.Faulted += OnConfigChannelFaulted;
             return configServiceChannel;
         }
@@ -432,7 +432,6 @@ namespace CYVITIX.CommonServices
             var binding = new NetNamedPipeBinding();
             var address = new EndpointAddress("net.pipe://localhost/S7TunnelNotification");
             var pipeFactory = new DuplexChannelFactory<INotificationServiceChannel>(context, binding, address);
-            var notificationChannel = pipeFactory.CreateChannel();
 
             foreach (var operation in pipeFactory.Endpoint.Contract.Operations)
             {
@@ -445,6 +444,7 @@ namespace CYVITIX.CommonServices
                 behavior.DataContractResolver = new TunnelServicesTypeResolver();
             }
 
+            var notificationChannel = pipeFactory.CreateChannel();
             notificationChannel.Faulted += OnNotificationChannelFaulted;
             return notificationChannel;
         }

@@ -76,6 +76,16 @@ namespace CYVITIX.CommonServices.Tunnel
             this.m_LockObject = Object;
         }
 
+        /// <summary>
+        /// Creates the lock object of a deserialized state, since deserialization skips the field initializers.
+        /// </summary>
+        /// <param name="context">The streaming context.</param>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            this.m_LockObject = new object();
+        }
+
         public State DeepCopy()
         {
             State result;

@@ -84,7 +84,7 @@ namespace CYVITIX.CommonServices.Tunnel
         {
             using (MemoryStream memoryStream = new MemoryStream ())
             {
-                DataContractSerializer data = new DataContractSerializer (typeof(State), null, Int32.MaxValue, false, true, null, new TunnelServicesTypeResolver ());
+                DataContractSerializer data = new DataContractSerializer (typeof(ConnectionStateInfo), null, Int32.MaxValue, false, true, null, new TunnelServicesTypeResolver ());
                 data.WriteObject (memoryStream, this);
                 memoryStream.Position = 0;
                 return (ConnectionStateInfo) data.ReadObject (memoryStream);
