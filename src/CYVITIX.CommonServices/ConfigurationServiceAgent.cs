@@ -120,14 +120,14 @@ namespace CYVITIX.CommonServices
     [DataContract]
     internal class ConnectionList : IList<IConnectionStateInfo>
     {
-        public ConnectionList(TimeSpan expiredTimeDisconnectedConenction)
+        public ConnectionList(TimeSpan expiredTimeDisconnectedConnection)
         {
             m_List = new List<IConnectionStateInfo>();
-            m_ExpiredTime = expiredTimeDisconnectedConenction;
+            m_ExpiredTime = expiredTimeDisconnectedConnection;
             m_LockObject = ((System.Collections.ICollection)m_List).SyncRoot;
         }
 
-        private void CheckRemoveExpiredConnectionIfo()
+        private void CheckRemoveExpiredConnectionInfo()
         {           
             lock (m_LockObject)
             {
@@ -154,7 +154,7 @@ namespace CYVITIX.CommonServices
 
         public void Insert(int index, IConnectionStateInfo item)
         {
-            CheckRemoveExpiredConnectionIfo();
+            CheckRemoveExpiredConnectionInfo();
             lock (m_LockObject)
             {
                 m_List.Insert(index, item);
@@ -189,7 +189,7 @@ namespace CYVITIX.CommonServices
 
         public void Add(IConnectionStateInfo item)
         {
-            CheckRemoveExpiredConnectionIfo();
+            CheckRemoveExpiredConnectionInfo();
             lock (m_LockObject)
             {
                 m_List.Add(item);

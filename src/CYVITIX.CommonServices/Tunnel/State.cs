@@ -68,12 +68,12 @@ namespace CYVITIX.CommonServices.Tunnel
         /// <summary>
         /// Sets the shared lock object to the specified object.
         /// </summary>
-        /// <param name="Object">
+        /// <param name="lockObject">
         /// The object to be the shared lock object.
         /// </param>
-        public void SetLockObject(object Object)
+        public void SetLockObject(object lockObject)
         {
-            this.m_LockObject = Object;
+            this.m_LockObject = lockObject;
         }
 
         /// <summary>
